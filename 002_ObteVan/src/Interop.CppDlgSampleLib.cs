@@ -1,0 +1,111 @@
+using System;
+
+namespace ObteVan {
+
+    /// <summary>
+    ///Wrapper class for sink helper for the events of event interface _IFileDlg
+    ///</summary>
+    internal sealed partial class _IFileDlg_EventProvider : _IFileDlg_Event, System.IDisposable {
+        private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
+        
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        
+        private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
+        
+        private void Init() {
+            System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null;
+            System.Guid g;
+            byte[] bytes = new byte[16];
+            bytes[0] = ((byte)(19));
+            bytes[1] = ((byte)(207));
+            bytes[2] = ((byte)(244));
+            bytes[3] = ((byte)(77));
+            bytes[4] = ((byte)(247));
+            bytes[5] = ((byte)(65));
+            bytes[6] = ((byte)(247));
+            bytes[7] = ((byte)(67));
+            bytes[8] = ((byte)(161));
+            bytes[9] = ((byte)(61));
+            bytes[10] = ((byte)(229));
+            bytes[11] = ((byte)(214));
+            bytes[12] = ((byte)(168));
+            bytes[13] = ((byte)(145));
+            bytes[14] = ((byte)(28));
+            bytes[15] = ((byte)(166));
+            g = new System.Guid(bytes);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(pCP));
+            this.m_aEventSinkHelpers = new System.Collections.ArrayList();
+        }
+        
+        public void add_OnFileOk(_IFileDlg_OnFileOkEventHandler A_1) {
+            // Add and remove lock the same instance so the list and connection point never change
+            // concurrently.
+            System.Threading.Monitor.Enter(this);
+            try {
+                // The connection point is looked up lazily on the first add, and again after the
+                // last handler was removed.
+                if ((this.m_ConnectionPoint == null)) {
+                    this.Init();
+                }
+                _IFileDlg_SinkHelper sinkHelper = new _IFileDlg_SinkHelper();
+                int cookie = 0;
+                // If Advise throws, no sink is stored; the returned cookie is what Unadvise needs
+                // later.
+                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                sinkHelper.m_dwCookie = cookie;
+                sinkHelper.m_OnFileOkDelegate = A_1;
+                this.m_aEventSinkHelpers.Add(sinkHelper);
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public void remove_OnFileOk(_IFileDlg_OnFileOkEventHandler A_1) {
+            System.Threading.Monitor.Enter(this);
+            try {
+                int i = m_aEventSinkHelpers.Count;
+                int index = 0;
+                if ((0 < i)) {
+                    do {
+                        _IFileDlg_SinkHelper sinkHelper = ((_IFileDlg_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                        // Only the first sink whose delegate equals the handler is removed, so a
+                        // handler added twice needs two removes; an unknown handler changes
+                        // nothing.
+                        if ((((sinkHelper.m_OnFileOkDelegate != null) 
+                                    && sinkHelper.m_OnFileOkDelegate.Equals(A_1)) 
+                                    == true)) {
+                            this.m_aEventSinkHelpers.RemoveAt(index);
+                            this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                            // i holds the count from before the removal, so 1 means the last sink
+                            // just left; the connection point is then released and both fields set
+                            // to null, so the next add runs Init again.
+                            if ((i == 1)) {
+                                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                                this.m_ConnectionPoint = null;
+                                this.m_aEventSinkHelpers = null;
+                            }
+                            break;
+                        }
+                        index = (index + 1);
+                    }
+                    while ((index < i));
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+        
+        public _IFileDlg_EventProvider(object A_1) {
+            // A_1 must implement UCOMIConnectionPointContainer or this cast throws.
+            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(A_1));
+        }
+        
+        public void Dispose() {
+            this.Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
