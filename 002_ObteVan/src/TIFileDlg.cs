@@ -105,7 +105,6 @@ namespace ObteVan
 		void OnFileOk([In] ref int bResult, [MarshalAs(UnmanagedType.BStr)] ref string strFileName, [MarshalAs(UnmanagedType.BStr)] ref string strUpdatedFileName);
 	}
 
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void _IFileDlg_OnFileOkEventHandler(out int bResult, [MarshalAs(UnmanagedType.BStr)] ref string strFileName, [MarshalAs(UnmanagedType.BStr)] out string strUpdatedFileName);
 
@@ -181,6 +180,8 @@ namespace ObteVan
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(7)]
-		public virtual extern void OnFileOk([In] ref int bResult, [MarshalAs(UnmanagedType.BStr)] ref string strFileName, [MarshalAs(UnmanagedType.BStr)] ref string strUpdatedFileName);
+		extern void IFileDlg.OnFileOk([In] ref int bResult, [MarshalAs(UnmanagedType.BStr)] ref string strFileName, [MarshalAs(UnmanagedType.BStr)] ref string strUpdatedFileName);
+
+		public virtual extern event _IFileDlg_OnFileOkEventHandler OnFileOk;
 	}
 }

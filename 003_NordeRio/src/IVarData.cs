@@ -2,6 +2,7 @@ namespace NordeRio
 {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using TIDEVICETYPE = TIFILEMANAGERLib.TIDEVICETYPE;
 
     /// <summary>
     /// TypeLibType 4160 is FDual plus FDispatchable, so callers can bind either through the DispIds
@@ -39,7 +40,7 @@ namespace NordeRio
             out int plFreeMem,
             [MarshalAs(UnmanagedType.Struct)] out object pDirectory,
             out int plElements,
-            [In, MarshalAs(UnmanagedType.BStr), Out]
+            [MarshalAs(UnmanagedType.BStr)]
             ref string psTag);
 
         [DispId(7)]
@@ -136,6 +137,6 @@ namespace NordeRio
         /// return.
         /// </summary>
         [DispId(0x66), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void ValidateVarName([In, MarshalAs(UnmanagedType.BStr), Out] ref string psVarName);
+        void ValidateVarName([MarshalAs(UnmanagedType.BStr)] ref string psVarName);
     }
 }

@@ -6,6 +6,7 @@ namespace NordeRio
     using System.Runtime.InteropServices;
     using System.Runtime;
     using System.Runtime.Versioning;
+    using TIDEVICETYPE = TIFILEMANAGERLib.TIDEVICETYPE;
 
 
     /// <summary>
@@ -31,7 +32,7 @@ namespace NordeRio
         /// DispIds must stay fixed because late bound clients dispatch by these numbers.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(60)]
-        public virtual extern void IsVarNameValid(ti_data_types DataType, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string psVarName);
+        public virtual extern void IsVarNameValid(ti_data_types DataType, [MarshalAs(UnmanagedType.BStr)] ref string psVarName);
         /// <summary>
         /// This member and SetFieldsInFile have no DispId, so they are reachable only through the
         /// vtable.
@@ -61,7 +62,7 @@ namespace NordeRio
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)]
         public virtual extern void SendKey([MarshalAs(UnmanagedType.BStr)] string sKeyStrokes);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
-        public virtual extern void GetStatus([MarshalAs(UnmanagedType.BStr)] out string psCalcName, out int plFreeMem, [MarshalAs(UnmanagedType.Struct)] out object pDirectory, out int plElements, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string psTag);
+        public virtual extern void GetStatus([MarshalAs(UnmanagedType.BStr)] out string psCalcName, out int plFreeMem, [MarshalAs(UnmanagedType.Struct)] out object pDirectory, out int plElements, [MarshalAs(UnmanagedType.BStr)] ref string psTag);
         /// <summary>
         /// The defaults (empty name, TI_Null type, no progress) are emitted into callers at compile
         /// time, so changing them here does not affect already built callers.
@@ -100,7 +101,7 @@ namespace NordeRio
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x36)]
         public virtual extern void GetInfoInsideFile([In, MarshalAs(UnmanagedType.BStr)] string sFileName, [MarshalAs(UnmanagedType.BStr)] out string psVarName, out TIDEVICETYPE pDeviceType, out ti_data_types pDataType);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x38)]
-        public virtual extern void ValidateVarName(ti_data_types DataType, TIDEVICETYPE DeviceType, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string psVarName);
+        public virtual extern void ValidateVarName(ti_data_types DataType, TIDEVICETYPE DeviceType, [MarshalAs(UnmanagedType.BStr)] ref string psVarName);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x3e)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string GetStringFromDataType(ti_data_types DataType);
