@@ -22,7 +22,12 @@ namespace StandIns
 
         public void CreateInstance(IntPtr outer, ref Guid iid, out IntPtr instance)
         {
-            IntPtr unknown = Marshal.GetIUnknownForObject(create());
+            object server = create();
+            IntPtr unknown = Marshal.GetIUnknownForObject(server);
+            // Mono frees an object's COM wrapper when it finalizes the object, and at shutdown it
+            // finalizes in no order, so a caller's wrapper could release this one after it is
+            // freed. The native servers live in another module; keep this wrapper for the process.
+            GC.SuppressFinalize(server);
             try { Marshal.ThrowExceptionForHR(Marshal.QueryInterface(unknown, ref iid, out instance)); }
             finally { Marshal.Release(unknown); }
         }
