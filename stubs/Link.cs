@@ -57,7 +57,7 @@ namespace StandIns
             }
             lock (variables)
             {
-                variables.RemoveAll(stored => stored.Name == variable.Name && stored.DataType == variable.DataType);
+                variables.RemoveAll(stored => stored.VarName == variable.VarName && stored.DataType == variable.DataType);
                 variables.Add(variable);
             }
         }
@@ -79,7 +79,7 @@ namespace StandIns
             }
             lock (variables)
             {
-                return variables.FirstOrDefault(stored => stored.Name == varName && (dataType == ti_data_types.TI_Null || stored.DataType == dataType))
+                return variables.FirstOrDefault(stored => stored.VarName == varName && (dataType == ti_data_types.TI_Null || stored.DataType == dataType))
                     ?? throw Servers.Fail(Servers.E_INVALIDARG, $"no variable '{varName}' of type {dataType} on {name}");
             }
         }
@@ -91,8 +91,8 @@ namespace StandIns
             lock (variables)
             {
                 deviceName = name;
-                freeMemory = Capacity - variables.Sum(stored => stored.Size);
-                return variables.Select(stored => stored.Name).ToArray();
+                freeMemory = Capacity - variables.Sum(stored => stored.VarSize);
+                return variables.Select(stored => stored.VarName).ToArray();
             }
         }
 

@@ -44,11 +44,8 @@ namespace StandIns
         void Take(Dictionary<string, string> fields, byte[] bytes)
         {
             Change();
-            var device = VarFile.Parse<TIDEVICETYPE>(fields["DeviceType"]);
-            var type = VarFile.Parse<ti_data_types>(fields["DataType"]);
-            var memory = VarFile.Parse<TIMEMORYTYPE>(fields["MemoryType"]);
-            varName = fields["VarName"];
-            (deviceType, dataType, memoryType, data) = (device, type, memory, bytes);
+            (varName, deviceType, dataType, memoryType, data) = (fields["VarName"], VarFile.Parse<TIDEVICETYPE>(fields["DeviceType"]),
+                VarFile.Parse<ti_data_types>(fields["DataType"]), VarFile.Parse<TIMEMORYTYPE>(fields["MemoryType"]), bytes);
         }
 
         /// <summary>Puts this variable into the given one.</summary>
@@ -67,11 +64,7 @@ namespace StandIns
             return read;
         }
 
-        internal string Name => varName;
-
         internal ti_data_types DataType => dataType;
-
-        internal int Size => data.Length;
 
         // Files
 
