@@ -114,7 +114,9 @@ public class FileDlgTests : Folder
     {
         var events = Events();
         var first = Handler("first");
+        events.OnFileOk -= first;
         events.OnFileOk += first;
+        events.OnFileOk -= first;
         events.OnFileOk -= first;
         events.OnFileOk += Handler("again");
 

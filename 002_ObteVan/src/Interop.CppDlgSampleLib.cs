@@ -65,7 +65,7 @@ namespace ObteVan {
         public void remove_OnFileOk(_IFileDlg_OnFileOkEventHandler A_1) {
             System.Threading.Monitor.Enter(this);
             try {
-                int i = m_aEventSinkHelpers.Count;
+                int i = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if ((0 < i)) {
                     do {
