@@ -13,28 +13,8 @@ namespace ObteVan {
         private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint pCP = null;
-            System.Guid g;
-            byte[] bytes = new byte[16];
-            bytes[0] = ((byte)(19));
-            bytes[1] = ((byte)(207));
-            bytes[2] = ((byte)(244));
-            bytes[3] = ((byte)(77));
-            bytes[4] = ((byte)(247));
-            bytes[5] = ((byte)(65));
-            bytes[6] = ((byte)(247));
-            bytes[7] = ((byte)(67));
-            bytes[8] = ((byte)(161));
-            bytes[9] = ((byte)(61));
-            bytes[10] = ((byte)(229));
-            bytes[11] = ((byte)(214));
-            bytes[12] = ((byte)(168));
-            bytes[13] = ((byte)(145));
-            bytes[14] = ((byte)(28));
-            bytes[15] = ((byte)(166));
-            g = new System.Guid(bytes);
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(pCP));
+            System.Guid eventsGuid = typeof(_IFileDlg).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         

@@ -234,31 +234,11 @@ namespace TIFILEMANAGERLib {
         /// stored the container.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tempConnectionPoint = null;
-            // Guid(byte[]) requires exactly 16 bytes and throws ArgumentException otherwise, so
-            // this array must not gain or lose an entry.
-            System.Guid tempGUID = new System.Guid(new byte[] {
-                        143,
-                        157,
-                        201,
-                        226,
-                        92,
-                        250,
-                        97,
-                        69,
-                        139,
-                        85,
-                        59,
-                        110,
-                        56,
-                        162,
-                        171,
-                        92});
+            System.Guid eventsGuid = typeof(_ITIFileManagerEvents).GUID;
             // The events interface is looked up by GUID on the container. The resulting connection
             // point is kept for the provider's lifetime, and the sink list is created only after
             // the lookup returns.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out tempConnectionPoint);
-            this.m_ConnectionPoint = tempConnectionPoint;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
