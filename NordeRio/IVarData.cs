@@ -5,11 +5,10 @@ namespace NordeRio
     using TIDEVICETYPE = TIFILEMANAGERLib.TIDEVICETYPE;
 
     /// <summary>
-    /// TypeLibType 4160 is FDual plus FDispatchable, so callers can bind either through the DispIds
-    /// or by vtable slot. Because of the vtable binding, members and property accessors must stay
+    /// The interface is dual, so callers can bind either through the DispIds or by vtable slot. Because of the vtable binding, members and property accessors must stay
     /// in this declaration order, or early-bound calls reach the wrong method.
     /// </summary>
-    [ComImport, Guid("3D25B0B6-2A43-4DD2-864C-6FA8D8415EA5"), TypeLibType(4160)]
+    [ComImport, Guid("3D25B0B6-2A43-4DD2-864C-6FA8D8415EA5"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IVarData : IVarExBase
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace NordeRio
     /// The default interface of TIVarExClass: the class's members that carry a DispId, in DispId
     /// order, with the class's signatures and marshaling.
     /// </summary>
-    [ComImport, Guid("18396566-A06C-4E94-ACEE-1B5E1EB40CA9"), TypeLibType(4160)]
+    [ComImport, Guid("18396566-A06C-4E94-ACEE-1B5E1EB40CA9"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IVarEx
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
@@ -89,12 +89,12 @@ namespace NordeRio
     /// <summary>
     /// The event dispinterface named by ComSourceInterfaces; no events of it are known.
     /// </summary>
-    [ComImport, Guid("2FB7F55F-537B-4031-8080-BDA056274EF2"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(((short) 0x1000))]
+    [ComImport, Guid("2FB7F55F-537B-4031-8080-BDA056274EF2"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IVarExEvents
     {
     }
 
-    [ComVisible(false), TypeLibType(((short) 0x10))]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface _IVarExEvents_Event
     {
     }
@@ -102,7 +102,7 @@ namespace NordeRio
     /// <summary>
     /// The base of IVarData, which declares all its members itself.
     /// </summary>
-    [ComImport, Guid("2C5A88AC-276C-4A30-A53D-40A297BBE912"), TypeLibType(4160)]
+    [ComImport, Guid("2C5A88AC-276C-4A30-A53D-40A297BBE912"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IVarExBase
     {
     }
@@ -110,7 +110,7 @@ namespace NordeRio
     /// <summary>
     /// The link a variable is moved over (IVarData.ILink); nothing calls its members.
     /// </summary>
-    [ComImport, Guid("74E13033-81AD-453B-B098-B18B7CFB288D"), TypeLibType(4160)]
+    [ComImport, Guid("74E13033-81AD-453B-B098-B18B7CFB288D"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ILink
     {
     }
@@ -118,7 +118,7 @@ namespace NordeRio
     /// <summary>
     /// The variable itself (IVarData.IVar); nothing calls its members.
     /// </summary>
-    [ComImport, Guid("D0689002-2A75-4587-A825-E6E2A89303BC"), TypeLibType(4160)]
+    [ComImport, Guid("D0689002-2A75-4587-A825-E6E2A89303BC"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IVar
     {
     }

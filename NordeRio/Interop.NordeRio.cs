@@ -25,7 +25,7 @@ namespace NordeRio
     /// DispIds and marshalling attributes must match its type library exactly or calls fail at run
     /// time.
     /// </summary>
-    [ComImport, Guid("276D46AD-0CF7-4CA8-BD80-C35196C367AB"), ClassInterface(ClassInterfaceType.None), TypeLibType(((short) 2)), ComSourceInterfaces("NordeRio._IVarExEvents\0\0")]
+    [ComImport, Guid("276D46AD-0CF7-4CA8-BD80-C35196C367AB"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("NordeRio._IVarExEvents\0\0")]
     public class TIVarExClass : IVarEx, TIVarEx, _IVarExEvents_Event, IVarEx2
     {
         /// <summary>

@@ -3,13 +3,12 @@ namespace TIFILEMANAGERLib {
     
     /// <summary>
     /// This is a COM class: the CLR creates the native object from this GUID, and each extern
-    /// member forwards to it. TypeLibType 2 is FCanCreate. ClassInterface 0 is None. The
-    /// ComSourceInterfaces string lists the event interface names, separated by nulls and ending in
-    /// a double null.
+    /// member forwards to it. The ComSourceInterfaces string lists the event interface names,
+    /// separated by nulls and ending in a double null.
     /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("78F550D8-AB44-42F5-BD18-BC5ECA784DF9")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("TIFILEMANAGERLib._ITIFileManagerEvents\0\0")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class TIFileManagerClass : ITIFileManager, TIFileManager, _ITIFileManagerEvents_Event, IMorphFiles {
@@ -123,7 +122,7 @@ namespace TIFILEMANAGERLib {
     }
     
     [System.Runtime.InteropServices.GuidAttribute("2BCA3EAE-094B-428E-82A5-D249243CFDCA")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface IMorphFiles {
         
@@ -202,7 +201,7 @@ namespace TIFILEMANAGERLib {
     /// ClassInterfaceType.None: no class interface is generated, so COM sees only the interfaces
     /// this helper implements.
     /// </summary>
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public sealed class _ITIFileManagerEvents_SinkHelper : _ITIFileManagerEvents {
         
         public int m_dwCookie;
@@ -257,7 +256,7 @@ namespace TIFILEMANAGERLib {
     }
     
     [System.Runtime.InteropServices.GuidAttribute("15B183AF-103D-4FA5-B6A3-0517F79D862A")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable | System.Runtime.InteropServices.TypeLibTypeFlags.FDual)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface ITIFileManager {
         

@@ -16,13 +16,13 @@ namespace TIFILEMANAGERLib {
     /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("E2C99D8F-FA5C-4561-8B55-3B6E38A2AB5C")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface _ITIFileManagerEvents {
     }
     
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(_ITIFileManagerEvents), typeof(_ITIFileManagerEvents_EventProvider))]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public interface _ITIFileManagerEvents_Event {
     }
