@@ -3,8 +3,8 @@ using System;
 namespace ObteVan {
 
     /// <summary>
-    ///Wrapper class for sink helper for the events of event interface _IFileDlg
-    ///</summary>
+    /// The event provider for the events of event interface _IFileDlg: one sink helper per handler.
+    /// </summary>
     internal sealed partial class _IFileDlg_EventProvider : _IFileDlg_Event, System.IDisposable {
         private System.Runtime.InteropServices.UCOMIConnectionPointContainer m_ConnectionPointContainer;
         
@@ -18,7 +18,7 @@ namespace ObteVan {
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
-        public void add_OnFileOk(_IFileDlg_OnFileOkEventHandler A_1) {
+        public void add_OnFileOk(_IFileDlg_OnFileOkEventHandler handler) {
             // Add and remove lock the same instance so the list and connection point never change
             // concurrently.
             System.Threading.Monitor.Enter(this);
@@ -29,12 +29,10 @@ namespace ObteVan {
                     this.Init();
                 }
                 _IFileDlg_SinkHelper sinkHelper = new _IFileDlg_SinkHelper();
-                int cookie = 0;
                 // If Advise throws, no sink is stored; the returned cookie is what Unadvise needs
                 // later.
-                this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
-                sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_OnFileOkDelegate = A_1;
+                this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
+                sinkHelper.m_OnFileOkDelegate = handler;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
@@ -42,35 +40,33 @@ namespace ObteVan {
             }
         }
         
-        public void remove_OnFileOk(_IFileDlg_OnFileOkEventHandler A_1) {
+        public void remove_OnFileOk(_IFileDlg_OnFileOkEventHandler handler) {
             System.Threading.Monitor.Enter(this);
             try {
-                int i = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
+                int count = (this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count;
                 int index = 0;
-                if ((0 < i)) {
+                if (0 < count) {
                     do {
                         _IFileDlg_SinkHelper sinkHelper = ((_IFileDlg_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         // Only the first sink whose delegate equals the handler is removed, so a
                         // handler added twice needs two removes; an unknown handler changes
                         // nothing.
-                        if ((((sinkHelper.m_OnFileOkDelegate != null) 
-                                    && sinkHelper.m_OnFileOkDelegate.Equals(A_1)) 
-                                    == true)) {
+                        if (sinkHelper.m_OnFileOkDelegate != null && sinkHelper.m_OnFileOkDelegate.Equals(handler)) {
                             this.m_aEventSinkHelpers.RemoveAt(index);
                             this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-                            // i holds the count from before the removal, so 1 means the last sink
-                            // just left; the connection point is then released and both fields set
-                            // to null, so the next add runs Init again.
-                            if ((i == 1)) {
+                            // count is from before the removal, so 1 means the last sink just left;
+                            // the connection point is then released and both fields set to null,
+                            // so the next add runs Init again.
+                            if (count == 1) {
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
                             }
                             break;
                         }
-                        index = (index + 1);
+                        index++;
                     }
-                    while ((index < i));
+                    while (index < count);
                 }
             }
             finally {
@@ -78,9 +74,9 @@ namespace ObteVan {
             }
         }
         
-        public _IFileDlg_EventProvider(object A_1) {
-            // A_1 must implement UCOMIConnectionPointContainer or this cast throws.
-            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(A_1));
+        public _IFileDlg_EventProvider(object container) {
+            // container must implement UCOMIConnectionPointContainer or this cast throws.
+            this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
         }
         
         public void Dispose() {

@@ -19,17 +19,17 @@ namespace ObteVan
 			m_OnFileOkDelegate = null;
 		}
 
-		public void OnFileOk(out int A_1, ref string A_2, out string A_3)
+		public void OnFileOk(out int bResult, ref string strFileName, out string strUpdatedFileName)
 		{
 			if (m_OnFileOkDelegate != null)
 			{
-				m_OnFileOkDelegate(out A_1, ref A_2, out A_3);
+				m_OnFileOkDelegate(out bResult, ref strFileName, out strUpdatedFileName);
 				return;
 			}
 			// With no handler attached, the out values still have to be set before returning: a
 			// zero result and no updated name.
-			A_1 = 0;
-			A_3 = null;
+			bResult = 0;
+			strUpdatedFileName = null;
 		}
 	}
 }
