@@ -1,11 +1,8 @@
 namespace NordeRio
 {
     using System;
-    using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime;
-    using System.Runtime.Versioning;
     using TIDEVICETYPE = TIFILEMANAGERLib.TIDEVICETYPE;
 
 
