@@ -5,7 +5,8 @@ namespace NordeRio
     using TIDEVICETYPE = TIFILEMANAGERLib.TIDEVICETYPE;
 
     /// <summary>
-    /// The interface is dual, so callers can bind either through the DispIds or by vtable slot. Because of the vtable binding, members and property accessors must stay
+    /// The interface is dual, so callers can bind either through the DispIds
+    /// or by vtable slot. Because of the vtable binding, members and property accessors must stay
     /// in this declaration order, or early-bound calls reach the wrong method.
     /// </summary>
     [ComImport, Guid("3D25B0B6-2A43-4DD2-864C-6FA8D8415EA5"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
